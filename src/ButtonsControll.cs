@@ -65,7 +65,7 @@ public class ButtonsControll : MonoBehaviour {
         for ( int i = 0; i < lenghtCombination; i++ ) {
             
             // Each pick is removed from the pool, so the sequence never repeats a button.
-            temp = Random.Range ( 0, 11 - i );
+            temp = Random.Range ( 0, 12 - i );
             combination.Add ( allButtons[temp] );
             allButtons.RemoveAt ( temp );
         }
