@@ -87,7 +87,6 @@ public static class Scenes {
 
 		Dark ();
 		GameObject credits = Make ("Credits");
-		Label ("Credits Text", "Credits", 0, 1, credits);
 		ButtonBackCredits back = Button ("ButtonBackCredits", 0, -3, credits).AddComponent<ButtonBackCredits> ();
 		back.clickSound = click;
 		back.credits = credits;
@@ -160,8 +159,6 @@ public static class Scenes {
 		round.fail = Make ("FailPause", 0, 15);
 		round.success = Make ("SuccessBanner", 0, 15);
 		GameObject help = Make ("HelpBanner", 0, -15);
-		Label ("FailText", "Fail", 0, 2, round.fail);
-		Label ("SuccessText", "Success", 0, 2, round.success);
 		Label ("HelpText", "Help", 0, 2, help);
 		Button ("Retry", -2, 0, round.fail);
 		Button ("Next", -2, 0, round.success);
@@ -276,7 +273,7 @@ public static class Scenes {
 		timer.successBanner = round.success;
 		timer.startedText = round.text;
 		foreach (string name in new[] { "Ketchup", "Mayo" }) {
-			GameObject sauce = Body (name, 0, 0);
+			GameObject sauce = name == "Mayo" ? Body (name, 1.12f, 2.16f) : Body (name, -1.52f, 1.25f);
 			sauce.AddComponent<LineRenderer> ();
 			sauce.AddComponent<KetchupMoving> ();
 			Make ("Button" + name, name == "Mayo" ? 6 : -6, -4).AddComponent<TouchController9> ().obj = sauce;
@@ -443,17 +440,19 @@ public static class Scenes {
 	}
 
 	static void Balance () {
+		// Bar1 comes first, so its Start (speed 1, stopped) runs before Timer8's sets the level's speed.
+		GameObject bar1 = Make ("Bar1", 0, -2);
+		bar1.AddComponent<BoxCollider2D> ();
+		Bar1Moving bar = bar1.AddComponent<Bar1Moving> ();
 		Round round = Frame ();
 		Timer8 timer = round.timer.AddComponent<Timer8> ();
 		timer.timerBar = round.bar;
 		timer.successBanner = round.success;
 		timer.startedText = round.text;
-		timer.bar1 = Make ("Bar1", 0, -2);
-		timer.bar1.AddComponent<BoxCollider2D> ();
+		timer.bar1 = bar1;
 		timer.bar2 = Body ("Bar2", 0, -3);
 		timer.touch = Body ("Touch", 0, -4);
 		timer.touch.AddComponent<Touch8> ();
-		Bar1Moving bar = timer.bar1.AddComponent<Bar1Moving> ();
 		bar.bar2 = timer.bar2;
 		bar.failBanner = round.fail;
 		bar.timer = timer;
