@@ -136,12 +136,8 @@ public static class Scenes {
 
 		/// <summary>Puts the retry (on the fail banner) and next (on the success banner) script in place.</summary>
 		public void Buttons<T> (Action<T, GameObject> set) where T : MonoBehaviour, new () {
-			set (Find ("Retry").AddComponent<T> (), fail);
-			set (Find ("Next").AddComponent<T> (), success);
-		}
-
-		static GameObject Find (string name) {
-			return PlayerLoop.Objects.First (go => go.name == name);
+			set (Host.Find ("Retry").AddComponent<T> (), fail);
+			set (Host.Find ("Next").AddComponent<T> (), success);
 		}
 	}
 

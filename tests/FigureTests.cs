@@ -31,7 +31,7 @@ public class FigureTests : Play {
 		Do ("mouse 3 0", "wait 0.02");
 		Vector3 grandpa = Get ("Grandpa").transform.position;
 		Assert.Equal (-2f, grandpa.y);
-		Assert.Equal (100 / 60f, Vector3.Distance (Vector3.zero, grandpa - new Vector3 (0, -2, 0)), 3);
+		Assert.Equal (100 / 60f, Vector3.Distance (new Vector3 (), grandpa - new Vector3 (0, -2, 0)), 3);
 		Do ("wait 0.02");
 		Assert.Equal (grandpa.x, Get ("Main Camera").transform.position.x, 3);
 	}

@@ -31,7 +31,7 @@ public abstract class Play : IDisposable {
 		foreach (KeyValuePair<FieldInfo, object> field in initial)
 			field.Key.SetValue (null, field.Value);
 		Input.touches = new Touch[0];
-		Input.mousePosition = Vector3.zero;
+		Input.mousePosition = new Vector3 ();
 		host = new Host (prefs);
 		host.Open (scene);
 	}

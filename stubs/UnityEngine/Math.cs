@@ -29,7 +29,6 @@ public struct Vector2 {
 	}
 
 	public static Vector2 operator + (Vector2 a, Vector2 b) { return new Vector2 (a.x + b.x, a.y + b.y); }
-	public static Vector2 operator - (Vector2 a, Vector2 b) { return new Vector2 (a.x - b.x, a.y - b.y); }
 	public static Vector2 operator * (Vector2 a, float d) { return new Vector2 (a.x * d, a.y * d); }
 	public static implicit operator Vector3 (Vector2 v) { return new Vector3 (v.x, v.y, 0); }
 	public static implicit operator Vector2 (Vector3 v) { return new Vector2 (v.x, v.y); }
@@ -50,7 +49,6 @@ public struct Vector3 {
 		this.z = z;
 	}
 
-	public static Vector3 zero { get { return new Vector3 (0, 0, 0); } }
 	public static Vector3 one { get { return new Vector3 (1, 1, 1); } }
 
 	public float magnitude {
@@ -78,7 +76,6 @@ public struct Vector3 {
 	public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
 	public static Vector3 operator - (Vector3 a) { return new Vector3 (-a.x, -a.y, -a.z); }
 	public static Vector3 operator * (Vector3 a, float d) { return new Vector3 (a.x * d, a.y * d, a.z * d); }
-	public static Vector3 operator * (float d, Vector3 a) { return a * d; }
 
 	/// <summary>Equal when closer than 1e-5, so float noise does not split equal vectors.</summary>
 	public static bool operator == (Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
