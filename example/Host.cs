@@ -15,10 +15,12 @@ public class Host {
 	const float Frame = 1 / 60f;
 	readonly string prefsFile;
 
-	/// <summary>Keeps PlayerPrefs in this file: what Save wrote there is read again.</summary>
+	/// <summary>A landscape screen; PlayerPrefs kept in this file, so what Save wrote there is read again.</summary>
 	public Host (string prefsFile) {
 		this.prefsFile = prefsFile;
 		PlayerPrefs.Use (prefsFile);
+		Screen.width = 1280;
+		Screen.height = 720;
 	}
 
 	/// <summary>Builds the scene (0–8, or walker, grandpa, rod) and runs its first frame.</summary>
@@ -97,14 +99,14 @@ public class Host {
 			Send (args[0], "OnTriggerExit2D", args[1]);
 			break;
 		case "mouse":
-			Input.mousePosition = Screen (Number (args[0]), Number (args[1]));
+			Input.mousePosition = ToScreen (Number (args[0]), Number (args[1]));
 			break;
 		case "touch":
 			if (args.Length % 3 != 0)
 				throw new ArgumentException ("touch PHASE X Y [PHASE X Y]");
 			Input.touches = Enumerable.Range (0, args.Length / 3).Select (i => new Touch {
 				phase = (TouchPhase) Enum.Parse (typeof (TouchPhase), args[3 * i], true),
-				position = Screen (Number (args[3 * i + 1]), Number (args[3 * i + 2]))
+				position = ToScreen (Number (args[3 * i + 1]), Number (args[3 * i + 2]))
 			}).ToArray ();
 			break;
 		case "show":
@@ -123,7 +125,7 @@ public class Host {
 	}
 
 	/// <summary>A world point as the enabled camera shows it on the screen.</summary>
-	static Vector3 Screen (float x, float y) {
+	static Vector3 ToScreen (float x, float y) {
 		Camera camera = PlayerLoop.Objects.Where (go => go.activeInHierarchy).Select (go => go.GetComponent<Camera> ())
 			.FirstOrDefault (c => c != null && c.enabled);
 		return camera.WorldToScreenPoint (new Vector3 (x, y, 0));
@@ -142,7 +144,7 @@ public class Host {
 			Console.WriteLine (message + " not delivered to " + name + ": inactive or no enabled collider");
 	}
 
-	/// <summary>Active or not, position, rotation, scale and each component's public fields.</summary>
+	/// <summary>One line: active or not, position, rotation, scale and each component's public fields.</summary>
 	public static string Show (GameObject go) {
 		Transform t = go.transform;
 		string text = go.name + (go.activeInHierarchy ? " active" : " inactive") + " position " + t.position
@@ -150,7 +152,7 @@ public class Host {
 		foreach (Component c in go.GetComponents<Component> ()) {
 			if (c is Transform)
 				continue;
-			text += "\n  " + c.GetType ().Name;
+			text += " | " + c.GetType ().Name;
 			foreach (FieldInfo field in c.GetType ().GetFields (BindingFlags.Public | BindingFlags.Instance))
 				text += " " + field.Name + "=" + Value (field.GetValue (c));
 		}

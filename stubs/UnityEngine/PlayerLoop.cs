@@ -177,9 +177,10 @@ public static class Time {
 	public static float deltaTime;
 }
 
+/// <summary>The screen's size in pixels, as the host sets it.</summary>
 public static class Screen {
-	public static int width = 1280;
-	public static int height = 720;
+	public static int width;
+	public static int height;
 }
 
 public enum TouchPhase {
