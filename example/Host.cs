@@ -126,8 +126,7 @@ public class Host {
 
 	/// <summary>A world point as the enabled camera shows it on the screen.</summary>
 	static Vector3 ToScreen (float x, float y) {
-		Camera camera = PlayerLoop.Objects.Where (go => go.activeInHierarchy).Select (go => go.GetComponent<Camera> ())
-			.FirstOrDefault (c => c != null && c.enabled);
+		Camera camera = UnityEngine.Object.FindObjectsOfType<Camera> ().FirstOrDefault (c => c.enabled);
 		return camera.WorldToScreenPoint (new Vector3 (x, y, 0));
 	}
 

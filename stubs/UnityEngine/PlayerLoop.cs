@@ -83,7 +83,7 @@ public static class PlayerLoop {
 	}
 
 	static List<MonoBehaviour> Running () {
-		return objects.Where (go => go.activeInHierarchy).SelectMany (go => go.components).OfType<MonoBehaviour> ().ToList ();
+		return Object.FindObjectsOfType<MonoBehaviour> ().ToList ();
 	}
 
 	static bool Running (MonoBehaviour script) {
