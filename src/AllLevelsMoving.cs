@@ -25,14 +25,13 @@ public class AllLevelsMoving : MonoBehaviour {
 		if (isClick == true) {
 			touch0Position =  (Vector2) camera1.ScreenToWorldPoint (Input.mousePosition);
 
-			// Moves toward the pointer by at most 50 units per second, and always measured from
-			// positionStart, not from the current position.
+			// Moves toward the pointer by at most 50 units per second.
 			if (touch0Position.x != positionStart.x) {
 
 				deltaPositionX = positionStart.x - touch0Position.x;
 				endPosition = new Vector3(touch0Position.x, transform.position.y, transform.position.z);				
 
-				transform.position = Vector3.MoveTowards(positionStart, endPosition, 50*Time.deltaTime);
+				transform.position = Vector3.MoveTowards(transform.position, endPosition, 50*Time.deltaTime);
 			}
 		}
 	}

@@ -10,7 +10,7 @@ public class CenterOfMass : MonoBehaviour {
 	void Start () {
 		rb = gameObject.GetComponent <Rigidbody2D> ();
 		// Read once at Start, so later moves of the centerOfMass object are not followed.
-		rb.centerOfMass = centerOfMass.transform.position;
+		rb.centerOfMass = transform.InverseTransformPoint (centerOfMass.transform.position);
 	}
 	
 	// Update is called once per frame

@@ -60,10 +60,10 @@ public class StarterLevels : MonoBehaviour {
 
 			camera2.enabled = false;
 			camera3.enabled = true;
-			// Panels sit 30 units apart on x, e.g. level 4 at 160; level 1 leaves camera3 where it
-			// already is.
+			// Panels sit 30 units apart on x, e.g. level 4 at 160.
 			switch (level) {
 			case 1:
+				camera3.transform.position = new Vector3 (70, 20, 0);
 				break;
 			case 2:
 				camera3.transform.position = new Vector3 (100, 20, 0);

@@ -23,6 +23,12 @@ public class FigureTests : Play {
 		Do ("click Person");
 		Assert.Equal ("BodyAnim2", Get<Animation> ("Person").playing);
 		Assert.Equal (RigidbodyConstraints2D.FreezePosition, Get<Rigidbody2D> ("Leg1").constraints);
+
+		Get ("Body").transform.position = new Vector3 (2, 1, 0);
+		Get ("Center").transform.position = new Vector3 (2, 0.5f, 0);
+		Get ("Body").AddComponent<CenterOfMass> ().centerOfMass = Get ("Center");
+		Do ("wait 0.02");
+		Assert.Equal (new Vector2 (0, -0.5f), Get<Rigidbody2D> ("Body").centerOfMass);
 	}
 
 	[Fact]

@@ -32,7 +32,7 @@ public class MenuTests : Play {
 	public void LevelPickLoadsReachedGamesShowsLockedPanelsAndDragsTheFilm () {
 		Start ("0", "scene=2 level=1");
 		Do ("click Load", "mouse 0 20", "down Film", "mouse 3 20", "wait 0.1", "up Film");
-		Assert.Equal (50 / 60f, Get ("Film").transform.position.x, 3);
+		Assert.Equal (3f, Get ("Film").transform.position.x, 3);
 
 		Do ("click \"Level 5\"");
 		Assert.True (Camera ("Panel Camera").enabled);
@@ -44,6 +44,10 @@ public class MenuTests : Play {
 		Do ("click \"Level 2\"", "wait 0.02");
 		Assert.Equal (2, SceneManager.GetActiveScene ().buildIndex);
 		Assert.NotNull (Get ("box1"));
+
+		Start ("0", "scene=0");
+		Do ("click Load", "click \"Level 5\"", "click BackPanel", "wait 0.3", "click \"Level 1\"");
+		Assert.Equal (new Vector3 (70, 20, 0), Get ("Panel Camera").transform.position);
 	}
 
 	[Fact]

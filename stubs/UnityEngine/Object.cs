@@ -234,7 +234,7 @@ public class Transform : Component {
 		return parent == null ? local : parent.TransformPoint (local);
 	}
 
-	Vector3 InverseTransformPoint (Vector3 point) {
+	public Vector3 InverseTransformPoint (Vector3 point) {
 		Vector3 local = (parent == null ? point : parent.InverseTransformPoint (point)) - localPosition;
 		local = Quaternion.Inverse (localRotation) * local;
 		return new Vector3 (local.x / localScale.x, local.y / localScale.y, local.z / localScale.z);
